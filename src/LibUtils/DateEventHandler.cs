@@ -42,6 +42,9 @@ namespace 미세먼지뷰어_RF_Ver2.LibUtils
         }
     }
 
+    public delegate void DataEventHandler(DustValue d);
+    public delegate void PlayEventHandler(int index);
+
     /// <summary>
     /// 데이터 송신 이벤트
     /// </summary>

@@ -103,7 +103,7 @@ namespace 미세먼지뷰어_RF_Ver2.LibUtils
                                 // Altitude is not read from the file and is always 0 here.
                                 int gpsHeight = 0;
 
-                                DustValue dv = new DustValue(PM25_1, PM10_1, PM25_1, PM25_2, Time, gpspos1.Trim() + ", " + gpspos2, gpsHeight);
+                                DustValue dv = new DustValue(PM25_1, PM10_1, PM25_2, PM10_2, Time, gpspos1.Trim() + ", " + gpspos2, gpsHeight);
                                 dustList.Add(dv);
                             }
                             catch

@@ -4,12 +4,21 @@ using System.Collections.Generic;
 namespace 미세먼지뷰어_RF_Ver2.LibUtils
 {
     /// <summary>
-    /// Only LOAD_LOG exists. Subscribers switching on MenuEvent must handle any values added later.
+    /// Menu commands: OPEN / CLOSE (slide menu), CONNECT / DISCONN (serial), ZOOMIN / ZOOMOUT
+    /// (chart), LOAD_LOG (a log was loaded) and LOGPLAY (its replay started).
     /// </summary>
     public enum MenuEvent
     {
         LOAD_LOG,
+        OPEN,
+        CLOSE,
+        CONNECT,
+        DISCONN,
+        ZOOMIN,
+        ZOOMOUT,
+        LOGPLAY,
     }
+    public delegate void MenuEventHandler(MenuEvent mEvent);
     /// <summary>
     /// Menu Event
     /// </summary>

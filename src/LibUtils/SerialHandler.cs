@@ -99,7 +99,7 @@ namespace 미세먼지뷰어_RF_Ver2.LibUtils
                             PM10_1 = Convert.ToInt16(tempstr2.Split(':')[1]);
                             gpsHeight = Convert.ToInt16(temp[7]);
 
-                            DustValue dv = new DustValue(PM25_1, PM10_1, PM25_1, PM25_2, Time, gpspos1 + ", " + gpspos2, gpsHeight);
+                            DustValue dv = new DustValue(PM25_1, PM10_1, PM25_2, PM10_2, Time, gpspos1 + ", " + gpspos2, gpsHeight);
                             DateEventHandler.Instance.DataEventNotify(dv);
                         }
                     }

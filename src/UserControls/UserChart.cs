@@ -149,9 +149,9 @@ namespace 미세먼지뷰어_RF_Ver2.UserControls
                     int points = chart1.Series[0].Points.Count;
                     int pm25 = 0, pm10 = 0;
                     // The displayed value is the mean of the two channels with integer division,
-                    // e.g. 31 and 34 give 32. A first channel of -1 is plotted as is, and PM10
-                    // then takes PM10_1 alone.
-                    if (d.PM25_1 != -1)
+                    // e.g. 31 and 34 give 32. A second channel of -1 was not read, so the first
+                    // channel is plotted alone.
+                    if (d.PM25_2 != -1)
                     {
                         pm25 = (d.PM25_1 + d.PM25_2) / 2;
                         pm10 = (d.PM10_1 + d.PM10_2) / 2;

@@ -87,9 +87,9 @@ namespace 미세먼지뷰어_RF_Ver2.UserControls
             label1.Text = "LOG PLAY";
 
             // The list must be filled before the thread starts, because the thread reads it. Every
-            // entry except the last is copied, and an empty source leaves the list empty.
+            // entry is copied, and an empty source leaves the list empty.
             dustList.Clear();
-            for (int i = 0; i < FileLoadHandler.Instance.DustList.Count - 1; i++)
+            for (int i = 0; i < FileLoadHandler.Instance.DustList.Count; i++)
                 dustList.Add(FileLoadHandler.Instance.DustList[i]);
 
             //로그 재생 시작
@@ -102,9 +102,9 @@ namespace 미세먼지뷰어_RF_Ver2.UserControls
 
         private void PlayProc()
         {
-            // With N copied values, indices 0 to N-2 are replayed. An empty list ends the loop at
+            // With N copied values, indices 0 to N-1 are replayed. An empty list ends the loop at
             // once and sets STOP.
-            while (index < dustList.Count - 1)
+            while (index < dustList.Count)
             {
                 if (IsPAUSE)
                 {

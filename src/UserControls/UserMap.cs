@@ -56,9 +56,9 @@ namespace 미세먼지뷰어_RF_Ver2.UserControls
                         string lat = log[i].GpsPos.Split(',')[0];
                         string lng = log[i].GpsPos.Split(',')[1];
 
-                        // This is an exact text match, leading space included, so only this
-                        // spelling of zero latitude is skipped.
-                        if (lat != " 0.000000")
+                        // A latitude of 0.000000 (no fix) is skipped, with or without the board's
+                        // leading space.
+                        if (lat.Trim() != "0.000000")
                         {
                             CallMoveMapScript(lat, lng);
                             break;
@@ -82,7 +82,7 @@ namespace 미세먼지뷰어_RF_Ver2.UserControls
                 string lat = d.GpsPos.Split(',')[0];
                 string lng = d.GpsPos.Split(',')[1];
 
-                if (lat != " 0.000000")
+                if (lat.Trim() != "0.000000")
                 {
                     CallMoveMapScript(lat, lng);
                 }
