@@ -93,6 +93,9 @@ namespace DustViewer.Tests
                 MenuController.Instance.MenuHandler -= record;
                 SerialHandler.Instance.DisConn();
                 board.Kill();
+                board.WaitForExit();
+                File.Delete(port);
+                File.Delete(port + "-host");
             }
         }
     }

@@ -69,6 +69,9 @@ namespace DustViewer.Tests
                 Assert.IsType<UserMenu>(v.Part<Panel>("panelMENU").Controls[0]);
                 Assert.True(v.Form.Visible);
             });
+            Assert.False(v.MenuShownAtStart);
+            Assert.False(v.PlayerShownAtStart);
+            Assert.Equal(new[] { 150, 150 }, v.ChartPointsAtStart);
         }
 
         [Fact]

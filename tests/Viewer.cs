@@ -5,6 +5,7 @@ using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
+using System.Windows.Forms.DataVisualization.Charting;
 using Xunit;
 
 using 미세먼지뷰어_RF_Ver2;
@@ -20,18 +21,36 @@ namespace DustViewer.Tests
     {
         private const BindingFlags Any = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance;
         private readonly Thread ui;
-        public Form1 Form { get; }
+        public Form1 Form { get; private set; }
+        /// <summary>What the user sees right after the start, before any test acts.</summary>
+        public bool MenuShownAtStart, PlayerShownAtStart;
+        public int[] ChartPointsAtStart;
 
         public Viewer()
         {
-            ui = new Thread(() => typeof(Form1).Assembly.EntryPoint.Invoke(null, null));
+            ManualResetEvent started = new ManualResetEvent(false);
+            EventHandler idle = null;
+            // The message loop's first idle moment with Form1 shown comes after Form1_Load.
+            idle = (s, e) =>
+            {
+                Form1 shown = Application.OpenForms.OfType<Form1>().FirstOrDefault(f => f.Visible);
+                if (shown == null) return;
+                Application.Idle -= idle;
+                Form = shown;
+                MenuShownAtStart = Part<Panel>("panelMENU").Visible;
+                PlayerShownAtStart = Part<Panel>("panelPlayer").Visible;
+                ChartPointsAtStart = Field<Chart>(Part<Control>("userChart"), "chart1").Series.Select(x => x.Points.Count).ToArray();
+                started.Set();
+            };
+            ui = new Thread(() =>
+            {
+                Application.Idle += idle;
+                typeof(Form1).Assembly.EntryPoint.Invoke(null, null);
+            });
             ui.SetApartmentState(ApartmentState.STA);
             ui.IsBackground = true;
             ui.Start();
-            Form1 form = null;
-            WaitFor(() => (form = Application.OpenForms.OfType<Form1>().FirstOrDefault(f => f.IsHandleCreated)) != null, 20000);
-            Form = form;
-            Ui(() => { });   // Form1_Load has run once the message loop answers
+            Assert.True(started.WaitOne(20000), "Form1 did not start");
         }
 
         public void Dispose()

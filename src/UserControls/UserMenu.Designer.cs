@@ -25,6 +25,7 @@ namespace 미세먼지뷰어_RF_Ver2.UserControls
             // 
             // buttonCLOSE
             // 
+            this.buttonCLOSE.ForeColor = System.Drawing.Color.White;
             this.buttonCLOSE.Font = new System.Drawing.Font("굴림", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(129)));
             this.buttonCLOSE.Location = new System.Drawing.Point(20, 20);
             this.buttonCLOSE.Name = "buttonCLOSE";
@@ -36,6 +37,7 @@ namespace 미세먼지뷰어_RF_Ver2.UserControls
             // 
             // buttonCONNECT
             // 
+            this.buttonCONNECT.ForeColor = System.Drawing.Color.White;
             this.buttonCONNECT.Font = new System.Drawing.Font("굴림", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(129)));
             this.buttonCONNECT.Location = new System.Drawing.Point(20, 80);
             this.buttonCONNECT.Name = "buttonCONNECT";
@@ -47,6 +49,7 @@ namespace 미세먼지뷰어_RF_Ver2.UserControls
             // 
             // buttonDISCONN
             // 
+            this.buttonDISCONN.ForeColor = System.Drawing.Color.White;
             this.buttonDISCONN.Font = new System.Drawing.Font("굴림", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(129)));
             this.buttonDISCONN.Location = new System.Drawing.Point(20, 140);
             this.buttonDISCONN.Name = "buttonDISCONN";
@@ -58,6 +61,7 @@ namespace 미세먼지뷰어_RF_Ver2.UserControls
             // 
             // buttonLOAD
             // 
+            this.buttonLOAD.ForeColor = System.Drawing.Color.White;
             this.buttonLOAD.Font = new System.Drawing.Font("굴림", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(129)));
             this.buttonLOAD.Location = new System.Drawing.Point(20, 200);
             this.buttonLOAD.Name = "buttonLOAD";
@@ -69,6 +73,7 @@ namespace 미세먼지뷰어_RF_Ver2.UserControls
             // 
             // buttonZOOMIN
             // 
+            this.buttonZOOMIN.ForeColor = System.Drawing.Color.White;
             this.buttonZOOMIN.Font = new System.Drawing.Font("굴림", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(129)));
             this.buttonZOOMIN.Location = new System.Drawing.Point(20, 260);
             this.buttonZOOMIN.Name = "buttonZOOMIN";
@@ -80,6 +85,7 @@ namespace 미세먼지뷰어_RF_Ver2.UserControls
             // 
             // buttonZOOMOUT
             // 
+            this.buttonZOOMOUT.ForeColor = System.Drawing.Color.White;
             this.buttonZOOMOUT.Font = new System.Drawing.Font("굴림", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(129)));
             this.buttonZOOMOUT.Location = new System.Drawing.Point(20, 320);
             this.buttonZOOMOUT.Name = "buttonZOOMOUT";

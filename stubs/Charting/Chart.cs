@@ -198,6 +198,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
     {
         private static readonly Color[] palette = { Color.RoyalBlue, Color.OrangeRed, Color.SeaGreen, Color.DarkOrchid };
         private readonly HScrollBar scrollBar = new HScrollBar();
+        private int lastStart;   // the scroll bar's last reachable view start
 
         public Chart()
         {
@@ -236,7 +237,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
                         max = Math.Max(max, p.XValue);
             }
             start = x.ScaleView.IsZoomed ? x.ScaleView.Position : min;
-            end = x.ScaleView.IsZoomed ? x.ScaleView.Position + x.ScaleView.Size : max;
+            end = Math.Max(start + 1, x.ScaleView.IsZoomed ? x.ScaleView.Position + x.ScaleView.Size : max);
         }
 
         private static void GetYView(ChartArea area, IEnumerable<Series> series, out double min, out double max)
@@ -280,7 +281,8 @@ namespace System.Windows.Forms.DataVisualization.Charting
                 int size = Math.Max(1, (int)Math.Round(end - start));
                 scrollBar.Minimum = (int)min;
                 scrollBar.LargeChange = size;
-                scrollBar.Maximum = Math.Max((int)min, (int)Math.Ceiling(last) - size) + size - 1;
+                lastStart = Math.Max((int)min, (int)Math.Ceiling(last) - size);
+                scrollBar.Maximum = lastStart + size - 1;
                 scrollBar.Value = Math.Min(Math.Max((int)start, scrollBar.Minimum), scrollBar.Maximum - size + 1);
                 RectangleF plot = PlotRect(ChartAreas[0]);
                 int h = SystemInformation.HorizontalScrollBarHeight;
@@ -299,7 +301,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
                 return;
             double start, end;
             GetXView(ChartAreas[0], SeriesOf(ChartAreas[0]), out start, out end);
-            ViewEventArgs args = new ViewEventArgs(e.NewValue);
+            ViewEventArgs args = new ViewEventArgs(Math.Min(e.NewValue, lastStart));
             AxisViewChanging?.Invoke(this, args);
             ChartAreas[0].AxisX.ScaleView.Zoom(args.NewPosition, args.NewPosition + (end - start));
             Invalidate();
