@@ -12,8 +12,8 @@ using System.Drawing;
 namespace System.Windows.Forms.DataVisualization.Charting
 {
     public enum SeriesChartType { Line }
-    public enum ChartDashStyle { NotSet, Dot, Solid }
-    public enum AxisEnabled { Auto, True }
+    public enum ChartDashStyle { Dot, Solid }
+    public enum AxisEnabled { True }
     public enum ScrollBarButtonStyles { SmallScroll }
 
     public class ViewEventArgs : EventArgs
