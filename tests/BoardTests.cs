@@ -49,9 +49,8 @@ namespace DustViewer.Tests
             Chart chart = Viewer.Field<Chart>(v.Part<UserChart>("userChart"), "chart1");
             SerialPort serial = Viewer.Field<SerialPort>(SerialHandler.Instance, "serialPort");
             Process board = StartBoard(port);
-            List<MenuEvent> events = new List<MenuEvent>();
-            MenuEventHandler record = e => events.Add(e);
-            MenuController.Instance.MenuHandler += record;
+            MenuEvents menuEvents = new MenuEvents();
+            List<MenuEvent> events = menuEvents.Values;
             try
             {
                 using (new Setting(port))
@@ -90,7 +89,7 @@ namespace DustViewer.Tests
             }
             finally
             {
-                MenuController.Instance.MenuHandler -= record;
+                menuEvents.Dispose();
                 SerialHandler.Instance.DisConn();
                 board.Kill();
                 board.WaitForExit();

@@ -34,16 +34,6 @@ namespace DustViewer.Tests
             return y;
         }
 
-        private List<MenuEvent> RecordMenu(Action act)
-        {
-            List<MenuEvent> events = new List<MenuEvent>();
-            MenuEventHandler h = e => events.Add(e);
-            MenuController.Instance.MenuHandler += h;
-            try { act(); }
-            finally { MenuController.Instance.MenuHandler -= h; }
-            return events;
-        }
-
         private void Replay(int rateButton)
         {
             v.Ui(() => Viewer.Field<RadioButton>(player, "radioButton" + rateButton).Checked = true);
@@ -96,12 +86,14 @@ namespace DustViewer.Tests
             using (new Setting("/tmp/no-such-dust-board"))
             {
                 int points = Plotted("PM25").Length;
-                string message = null;
-                List<MenuEvent> events = RecordMenu(() =>
-                    message = v.ClickAndCloseMessage(Viewer.Field<Button>(v.Part<UserMenu>("menu"), "buttonCONNECT")));
+                string message;
+                using (MenuEvents events = new MenuEvents())
+                {
+                    message = v.ClickAndCloseMessage(Viewer.Field<Button>(v.Part<UserMenu>("menu"), "buttonCONNECT"));
+                    Assert.Empty(events.Values);
+                }
 
                 Assert.False(string.IsNullOrEmpty(message));
-                Assert.Empty(events);
                 Assert.Equal(points, Plotted("PM25").Length);
             }
         }

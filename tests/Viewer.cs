@@ -149,6 +149,15 @@ namespace DustViewer.Tests
         public void Dispose() { DateEventHandler.Instance.DataHandler -= Add; }
     }
 
+    /// <summary>Records what MenuController raises, while subscribed.</summary>
+    public sealed class MenuEvents : IDisposable
+    {
+        public readonly List<MenuEvent> Values = new List<MenuEvent>();
+        public MenuEvents() { MenuController.Instance.MenuHandler += Add; }
+        private void Add(MenuEvent e) { Values.Add(e); }
+        public void Dispose() { MenuController.Instance.MenuHandler -= Add; }
+    }
+
     /// <summary>
     /// setting.ini where the menu's connect reads it (beside the running exe), with the given
     /// PORT; what was there comes back on Dispose.

@@ -198,7 +198,6 @@ namespace System.Windows.Forms.DataVisualization.Charting
     {
         private static readonly Color[] palette = { Color.RoyalBlue, Color.OrangeRed, Color.SeaGreen, Color.DarkOrchid };
         private readonly HScrollBar scrollBar = new HScrollBar();
-        private int lastStart;   // the scroll bar's last reachable view start
 
         public Chart()
         {
@@ -281,8 +280,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
                 int size = Math.Max(1, (int)Math.Round(end - start));
                 scrollBar.Minimum = (int)min;
                 scrollBar.LargeChange = size;
-                lastStart = Math.Max((int)min, (int)Math.Ceiling(last) - size);
-                scrollBar.Maximum = lastStart + size - 1;
+                scrollBar.Maximum = Math.Max((int)min, (int)Math.Ceiling(last) - size) + size - 1;
                 scrollBar.Value = Math.Min(Math.Max((int)start, scrollBar.Minimum), scrollBar.Maximum - size + 1);
                 RectangleF plot = PlotRect(ChartAreas[0]);
                 int h = SystemInformation.HorizontalScrollBarHeight;
@@ -301,6 +299,8 @@ namespace System.Windows.Forms.DataVisualization.Charting
                 return;
             double start, end;
             GetXView(ChartAreas[0], SeriesOf(ChartAreas[0]), out start, out end);
+            // Mono's bar may go past its last reachable value, the last view start
+            int lastStart = scrollBar.Maximum - scrollBar.LargeChange + 1;
             ViewEventArgs args = new ViewEventArgs(Math.Min(e.NewValue, lastStart));
             AxisViewChanging?.Invoke(this, args);
             ChartAreas[0].AxisX.ScaleView.Zoom(args.NewPosition, args.NewPosition + (end - start));
