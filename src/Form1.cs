@@ -76,7 +76,7 @@ namespace 미세먼지뷰어_RF_Ver2
                 int n = random.Next(8, 32);
                 int m = random.Next(45, 75);
 
-                DustValue d = new DustValue(i, j, n, m, DateTime.Now.ToString("hh:MM:ss"));
+                DustValue d = new DustValue(i, j, n, m, DateTime.Now.ToString("hh:mm:ss"));
                 DateEventHandler.Instance.DataEventNotify(d);
 
                 Thread.Sleep(2000);
@@ -127,7 +127,8 @@ namespace 미세먼지뷰어_RF_Ver2
         }
         private void printDocument1_PrintPage(object sender, PrintPageEventArgs e)
         {
-            e.Graphics.DrawString("미세먼지 측정 결과 보고서", new System.Drawing.Font("굴림", 14, FontStyle.Bold), Brushes.Black, 300, 30);
+            using (System.Drawing.Font titleFont = new System.Drawing.Font("굴림", 14, FontStyle.Bold))
+                e.Graphics.DrawString("미세먼지 측정 결과 보고서", titleFont, Brushes.Black, 300, 30);
             // The image is stretched into an 800x1100 box; a captured 800x1050 image gains about
             // 5% in height.
             e.Graphics.DrawImage(PrintImage, 40, 60, 800, 1100);
@@ -152,12 +153,12 @@ namespace 미세먼지뷰어_RF_Ver2
             size = new Size(panelMAP.Width, panelMAP.Height - 48);       // 48 : 숨겨진 영역 offset
             mapImage = new Bitmap(size.Width, size.Height, captureGraphics);
             Graphics capM_Graphics = Graphics.FromImage(mapImage);
-            capM_Graphics.CopyFromScreen(this.Location.X+83, this.Location.Y + 25+ panelMAP.Height, 0, 0, size);
+            capM_Graphics.CopyFromScreen(this.Location.X+83, this.Location.Y + 25+ panelMAP.Top, 0, 0, size);
 
             size = new Size(panelCHART.Width, panelCHART.Height);
             chartImage = new Bitmap(size.Width, size.Height, captureGraphics);
             Graphics capC_Graphics = Graphics.FromImage(chartImage);
-            capC_Graphics.CopyFromScreen(this.Location.X+83+750, this.Location.Y+25, 0, 0, size);
+            capC_Graphics.CopyFromScreen(this.Location.X+83+(panelCHART.Left-panelGUAGE.Left), this.Location.Y+25, 0, 0, size);
 
             // [ Capture Print ] : 최종 출력 화면 생성
             PrintImage = new Bitmap(800, 1050);
@@ -175,6 +176,13 @@ namespace 미세먼지뷰어_RF_Ver2
             
             smallChartImage = new Bitmap(chartImage, 770, 350);
             PrintGraphics.DrawImage(smallChartImage,    -20, 650);
+
+            // The drawing surfaces hold GDI handles; the images stay for the print page.
+            captureGraphics.Dispose();
+            capG_Graphics.Dispose();
+            capM_Graphics.Dispose();
+            capC_Graphics.Dispose();
+            PrintGraphics.Dispose();
 
             // The clipboard needs an STA thread, so this must run on the UI thread.
             Clipboard.SetImage(PrintImage);

@@ -63,6 +63,7 @@ namespace DustViewer.Tests
                 string reading = Viewer.BoardLine(5, 35, 60);
                 using (Readings r = new Readings())
                 {
+                    Send(port, serial, "2026-12-14 10:00:04| 37.433371, 127.170200|1|PM 2.5 : x|PM 10 : 60|0|0|52|");
                     Send(port, serial, reading);
                     Send(port, serial, "BOARD READY");
 

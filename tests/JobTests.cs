@@ -101,10 +101,13 @@ namespace DustViewer.Tests
         [Fact]
         public void LoadLog_PlotsEachLineFormAtItsOwnValues_AndShowsThePlayer()
         {
-            Assert.True(v.LoadLog(Viewer.BoardLine(0, 35, 60), Viewer.OldLine(20, 40), Viewer.BoardLine(2, 12, 25)));
+            Assert.True(v.LoadLog(Viewer.BoardLine(0, 35, 60), Viewer.OldLine(20, 40), "10:00:03|1|PM 2.5 : 5|PM 10 : 9", Viewer.BoardLine(4, 12, 25)));
 
-            Assert.Equal(new double[] { 35, 20, 12 }, Plotted("PM25"));
-            Assert.Equal(new double[] { 60, 40, 25 }, Plotted("PM10"));
+            Assert.Equal(new double[] { 35, 20, 5, 12 }, Plotted("PM25"));
+            Assert.Equal(new double[] { 60, 40, 9, 25 }, Plotted("PM10"));
+            string[] labels = null;
+            v.Ui(() => labels = chart.Series["PM10"].Points.Select(p => p.AxisLabel).ToArray());
+            Assert.Equal(new[] { "10:00:00", "10:00:00", "10:00:03", "10:00:04" }, labels);
             v.Ui(() => Assert.True(v.Part<Panel>("panelPlayer").Visible));
         }
 
@@ -136,6 +139,26 @@ namespace DustViewer.Tests
                 v.Ui(() => Assert.Equal(4, chart.ChartAreas[0].AxisX.ScaleView.Position));
             }
             finally { DataPlayEventHandler.Instance.DataHandler -= follow; }
+        }
+
+        [Fact]
+        public void Replay_StoppedByConnect_PlaysTheNextLogFromItsFirstValue()
+        {
+            Assert.True(v.LoadLog(Enumerable.Range(1, 5).Select(i => Viewer.BoardLine(i, i, 10 * i)).ToArray()));
+            using (Readings r = new Readings())
+            {
+                Replay(3);
+                Viewer.WaitFor(() => r.Count >= 2);
+                v.Ui(() => MenuController.Instance.MenuEventNotify(MenuEvent.CONNECT));
+            }
+
+            Assert.True(v.LoadLog(Viewer.BoardLine(0, 70, 80)));
+            using (Readings r = new Readings())
+            {
+                v.Click(Viewer.Field<PictureBox>(player, "pictureBoxPLAY"));
+                Viewer.WaitFor(() => PlayerLabel() == "STOP");
+                Assert.Equal(new[] { 70 }, r.Values.Select(d => d.PM25_1));
+            }
         }
 
         [Fact]

@@ -57,8 +57,8 @@ namespace 미세먼지뷰어_RF_Ver2.LibUtils
         private void serialPort_DataReceived(object sender, SerialDataReceivedEventArgs e)
         {
             // Runs on the port's event thread. Chunks build up in readData until one ends with
-            // '\n'. Any exception, including no DataHandler subscriber, is swallowed before the
-            // reset below, so the failed text stays in the buffer.
+            // '\n'. Any exception, including no DataHandler subscriber, is swallowed, and the
+            // failed text is dropped from the buffer so that it does not spoil the next line.
             try
             {
                 byte[] ReceivedData = null;
@@ -110,7 +110,7 @@ namespace 미세먼지뷰어_RF_Ver2.LibUtils
             }
             catch
             {
-
+                readData = "";
             }
         }
     }

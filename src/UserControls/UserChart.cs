@@ -70,8 +70,10 @@ namespace 미세먼지뷰어_RF_Ver2.UserControls
                 case MenuEvent.LOAD_LOG:
                     pictureBox2.Image = Properties.Resources.cbox_f;
                     // The pause is cleared before the log is plotted, so the log points are drawn
-                    // rather than buffered. IsReView then keeps live readings out.
+                    // rather than buffered, and live readings held by it are dropped. IsReView then
+                    // keeps live readings out.
                     isSkip = false;
+                    lock (SkipDataList) SkipDataList.Clear();
 
                     IsReView = true;
                     SetChartLog(FileLoadHandler.Instance.GetLogDustValue());
@@ -131,11 +133,15 @@ namespace 미세먼지뷰어_RF_Ver2.UserControls
             try
             {
                 // While paused, readings are only buffered. This is checked before marshalling to
-                // the UI thread, so buffered readings are plotted later by pictureBox2_Click.
-                if (isSkip)
+                // the UI thread, so buffered readings are plotted later by pictureBox2_Click. The
+                // lock keeps the port's thread from adding while the UI thread replays the buffer.
+                lock (SkipDataList)
                 {
-                    SkipDataList.Add(d);
-                    return;
+                    if (isSkip)
+                    {
+                        SkipDataList.Add(d);
+                        return;
+                    }
                 }
                 if (chart1.InvokeRequired)
                 {
@@ -164,7 +170,9 @@ namespace 미세먼지뷰어_RF_Ver2.UserControls
                     chart1.Series["PM25"].Points.Add(new double[] { pm25 });
                     chart1.Series["PM10"].Points.Add(new double[] { pm10 });
 
-                    (chart1.Series["PM10"].Points[points]).AxisLabel = (((d.ReceivedTime != "") ? (d.ReceivedTime.Split(new Char[] { ' ' })[1]) : ("")));
+                    // The label is the time after the date, or the whole time when it has no date,
+                    // e.g. "10:00:00"; a throw here would leave the chart suspended.
+                    (chart1.Series["PM10"].Points[points]).AxisLabel = ((!string.IsNullOrEmpty(d.ReceivedTime)) ? (d.ReceivedTime.Substring(d.ReceivedTime.IndexOf(' ') + 1)) : (""));
 
                     // points was counted before the Add, so it is the index of the new point. Up
                     // to 150 points the axis stays 150 wide; after that the view is a 150-point
@@ -366,7 +374,8 @@ namespace 미세먼지뷰어_RF_Ver2.UserControls
         /// </summary>
         private void chart1_AxisViewChanging(object sender, ViewEventArgs e)
         {
-            Console.Clear();
+            // A windowed program has no console to clear; Console.Clear would throw there.
+            if (!Console.IsOutputRedirected) Console.Clear();
             Console.WriteLine(chart1.Series["PM25"].Points.Count);
             Console.WriteLine(e.NewPosition);
             UserScrollChangeEventHandler.Instance.DataEventNotify((int)e.NewPosition);
@@ -439,12 +448,15 @@ namespace 미세먼지뷰어_RF_Ver2.UserControls
             {
                 // isSkip is already false here, so the replayed readings are plotted in arrival
                 // order instead of being buffered again. The list is cleared only after the
-                // replay.
-                for (int i = 0; i < SkipDataList.Count; i++)
+                // replay, under the lock that AddChartData buffers under.
+                lock (SkipDataList)
                 {
-                    AddChartData(SkipDataList[i]);
+                    for (int i = 0; i < SkipDataList.Count; i++)
+                    {
+                        AddChartData(SkipDataList[i]);
+                    }
+                    SkipDataList.Clear();
                 }
-                SkipDataList.Clear();
                 pictureBox2.Image = Properties.Resources.cbox_f;
             }
         }

@@ -15,7 +15,7 @@ namespace 미세먼지뷰어_RF_Ver2.UserControls
         private Thread playThred;
         /// <summary>
         /// Position of the next value to replay. Both the UI thread and the replay thread write it,
-        /// and a chart scroll also sets it.
+        /// and a chart scroll also sets it; the replay thread steps it on only if nobody else did.
         /// </summary>
         private int index = 0;
         private List<DustValue> dustList = new List<DustValue>();
@@ -60,6 +60,8 @@ namespace 미세먼지뷰어_RF_Ver2.UserControls
                             playThred = null;
                         }
                         IsPAUSE = false;
+                        // As with stop, the next play starts from the first value.
+                        index = 0;
                     }
                     break;
             }
@@ -79,12 +81,12 @@ namespace 미세먼지뷰어_RF_Ver2.UserControls
                 index = 0;
             }
 
-            // If a replay is already running, this click only clears the pause flag, so the thread
-            // resumes where it was.
+            label1.Text = "LOG PLAY";
+
+            // If a replay is already running, this click only clears the pause flag and the label,
+            // so the thread resumes where it was.
             if (playThred != null)
                 return;
-
-            label1.Text = "LOG PLAY";
 
             // The list must be filled before the thread starts, because the thread reads it. Every
             // entry is copied, and an empty source leaves the list empty.
@@ -115,8 +117,9 @@ namespace 미세먼지뷰어_RF_Ver2.UserControls
 
                 // Both events are raised on the replay thread, so subscribers must marshal to
                 // their own UI thread.
-                DateEventHandler.Instance.DataEventNotify(dustList[index]);
-                DataPlayEventHandler.Instance.DataEventNotify(index);
+                int played = index;
+                DateEventHandler.Instance.DataEventNotify(dustList[played]);
+                DataPlayEventHandler.Instance.DataEventNotify(played);
 
                 // Delay per value: 2x waits 1000 ms, 4x waits 500 ms, 8x waits 150 ms. Any other
                 // rate would replay with no delay.
@@ -133,7 +136,8 @@ namespace 미세먼지뷰어_RF_Ver2.UserControls
                         break;
                 }
 
-                index++;
+                // A chart scroll or a stop during the wait has set index itself, and that is kept.
+                Interlocked.CompareExchange(ref index, played + 1, played);
             }
 
             // This runs on the worker thread, hence the marshalled SetText. Index returns to 0 so
