@@ -155,7 +155,7 @@ namespace DustViewer.Tests
             Assert.True(v.LoadLog(Viewer.BoardLine(0, 70, 80)));
             using (Readings r = new Readings())
             {
-                v.Click(Viewer.Field<PictureBox>(player, "pictureBoxPLAY"));
+                Replay(3);
                 Viewer.WaitFor(() => PlayerLabel() == "STOP");
                 Assert.Equal(new[] { 70 }, r.Values.Select(d => d.PM25_1));
             }
