@@ -79,8 +79,7 @@ namespace 미세먼지뷰어_RF_Ver2.LibUtils
                     if (lineStr.Contains("|"))
                     {
                         
-                        string[] temp;
-                        temp = lineStr.Split('|');
+                        string[] temp = lineStr.Split('|');
                         //보드번호 , GPS 고도
                         if (temp[0].Trim().Length == 19)
                         {

@@ -54,16 +54,12 @@ namespace 미세먼지뷰어_RF_Ver2.LibUtils
         public static uint ReadUIntValue(string section, string key, string fileName)
         {
             // A missing key or file yields the default 0.
-            uint result = GetPrivateProfileInt(section, key, 0, fileName);
-
-            return result;
+            return GetPrivateProfileInt(section, key, 0, fileName);
         }
 
         public static bool WriteString(string section, string key, string value, string fileName)
         {
-            bool ok = WritePrivateProfileString(section, key, value, fileName);
-
-            return ok;
+            return WritePrivateProfileString(section, key, value, fileName);
         }
     }
 }

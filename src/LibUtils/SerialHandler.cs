@@ -61,9 +61,8 @@ namespace 미세먼지뷰어_RF_Ver2.LibUtils
             // failed text is dropped from the buffer so that it does not spoil the next line.
             try
             {
-                byte[] ReceivedData = null;
                 int size = serialPort.BytesToRead;
-                ReceivedData = new byte[size];
+                byte[] ReceivedData = new byte[size];
                 serialPort.Read(ReceivedData, 0, size);
                 readData += Encoding.ASCII.GetString(ReceivedData);
 
@@ -76,8 +75,7 @@ namespace 미세먼지뷰어_RF_Ver2.LibUtils
 
                     if (readData.Contains("|"))
                     {
-                        string[] temp;
-                        temp = readData.Split('|');
+                        string[] temp = readData.Split('|');
                         string Time = "";
                         string gpspos1 = "";
                         string gpspos2 = "";

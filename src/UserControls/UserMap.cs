@@ -96,9 +96,7 @@ namespace 미세먼지뷰어_RF_Ver2.UserControls
                 // Invoke reruns this method on the browser's thread and blocks until it returns.
                 if (webBrowser1.InvokeRequired)
                 {
-                    ScriptDelegate d;
-
-                    d = new ScriptDelegate(CallMoveMapScript);
+                    ScriptDelegate d = new ScriptDelegate(CallMoveMapScript);
                     webBrowser1.Invoke(d, new object[] { lat, lng });
                 }
                 else
