@@ -172,7 +172,7 @@ namespace 미세먼지뷰어_RF_Ver2.UserControls
 
                     // The label is the time after the date, or the whole time when it has no date,
                     // e.g. "10:00:00"; a throw here would leave the chart suspended.
-                    (chart1.Series["PM10"].Points[points]).AxisLabel = ((!string.IsNullOrEmpty(d.ReceivedTime)) ? (d.ReceivedTime.Substring(d.ReceivedTime.IndexOf(' ') + 1)) : (""));
+                    chart1.Series["PM10"].Points[points].AxisLabel = !string.IsNullOrEmpty(d.ReceivedTime) ? d.ReceivedTime.Substring(d.ReceivedTime.IndexOf(' ') + 1) : "";
 
                     // points was counted before the Add, so it is the index of the new point. Up
                     // to 150 points the axis stays 150 wide; after that the view is a 150-point
@@ -305,23 +305,23 @@ namespace 미세먼지뷰어_RF_Ver2.UserControls
             }
         }
         /// <summary>
-        /// Axes[2] is the secondary X axis. It is enabled as a bare black line with no labels,
+        /// AxisX2 is the secondary X axis. It is enabled as a bare black line with no labels,
         /// ticks or grid, so the chart area has a top edge.
         /// </summary>
         private void SetChart_Title()
         {
             for (int i = 0; i < chart1.ChartAreas.Count; i++)
             {
-                chart1.ChartAreas[i].Axes[2].MajorGrid.Enabled = false;
-                chart1.ChartAreas[i].Axes[2].MajorTickMark.Enabled = false;
-                chart1.ChartAreas[i].Axes[2].LabelStyle.Enabled = false;
-                chart1.ChartAreas[i].Axes[2].IsLabelAutoFit = false;
-                chart1.ChartAreas[i].Axes[2].LineColor = Color.Black;
-                chart1.ChartAreas[i].Axes[2].Enabled = AxisEnabled.True;
-                chart1.ChartAreas[i].Axes[2].TitleAlignment = StringAlignment.Near;
-                chart1.ChartAreas[i].Axes[2].TitleFont = new Font("Microsoft Sans Serif", 8, FontStyle.Bold);
+                chart1.ChartAreas[i].AxisX2.MajorGrid.Enabled = false;
+                chart1.ChartAreas[i].AxisX2.MajorTickMark.Enabled = false;
+                chart1.ChartAreas[i].AxisX2.LabelStyle.Enabled = false;
+                chart1.ChartAreas[i].AxisX2.IsLabelAutoFit = false;
+                chart1.ChartAreas[i].AxisX2.LineColor = Color.Black;
+                chart1.ChartAreas[i].AxisX2.Enabled = AxisEnabled.True;
+                chart1.ChartAreas[i].AxisX2.TitleAlignment = StringAlignment.Near;
+                chart1.ChartAreas[i].AxisX2.TitleFont = new Font("Microsoft Sans Serif", 8, FontStyle.Bold);
             }
-            chart1.ChartAreas[0].Axes[2].Title = "";
+            chart1.ChartAreas[0].AxisX2.Title = "";
 
         }
         private void SetChart_Event()
@@ -409,8 +409,8 @@ namespace 미세먼지뷰어_RF_Ver2.UserControls
             chart1.ChartAreas[0].AxisX.ScrollBar.LineColor = Color.Black;
             chart1.ChartAreas[0].AxisX.LabelStyle.Enabled = true;
             chart1.ChartAreas[0].AxisX.LabelStyle.Font = new System.Drawing.Font("굴림", 7, FontStyle.Regular);
-            // Axes[0] is the primary X axis, so the time labels are drawn vertically.
-            chart1.ChartAreas[0].Axes[0].LabelStyle.Angle = 90;
+            // The time labels on the X axis are drawn vertically.
+            chart1.ChartAreas[0].AxisX.LabelStyle.Angle = 90;
         }
         /// <summary>
         /// This fills the initial 150-point view with placeholder values, 25–29 for PM2.5 and 65–69
@@ -419,14 +419,14 @@ namespace 미세먼지뷰어_RF_Ver2.UserControls
         private void SetRandomData()
         {
             Random r = new Random();
-            for (int val = 0; val < 150; val++)
+            for (int val = 0; val < chartScaleViewSize; val++)
             {
                 chart1.Series["PM25"].Points.AddXY(val, r.Next(25, 30));
                 chart1.Series["PM10"].Points.AddXY(val, r.Next(65, 70));
 
                 if (val > chartScaleViewSize)
                 {
-                    if (val > chartScaleViewSize) chart1.ChartAreas[0].AxisX.Maximum = val;
+                    chart1.ChartAreas[0].AxisX.Maximum = val;
 
                     for (int i = 0; i < chart1.ChartAreas.Count; i++)
                     {

@@ -103,16 +103,11 @@ namespace System.Windows.Forms.DataVisualization.Charting
 
     public class ChartArea
     {
-        public ChartArea()
-        {
-            Axes = new Axis[] { AxisX, AxisY, new Axis(), new Axis() };
-        }
         public string Name { get; set; } = "";
         public ElementPosition Position { get; } = new ElementPosition();
         public Axis AxisX { get; } = new Axis();
         public Axis AxisY { get; } = new Axis();
-        /// <summary>X, Y, secondary X, secondary Y.</summary>
-        public Axis[] Axes { get; }
+        public Axis AxisX2 { get; } = new Axis();
         public Color BackColor { get; set; }
         public int BorderWidth { get; set; }
         public ChartDashStyle BorderDashStyle { get; set; }
