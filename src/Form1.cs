@@ -9,7 +9,6 @@ using System.Windows.Forms.DataVisualization.Charting;
 using 미세먼지뷰어_RF_Ver2.LibUtils;
 using 미세먼지뷰어_RF_Ver2.UserControls;
 using 미세먼지뷰어_RF_Ver2.Properties;
-using 미세먼지뷰어_RF_Ver2;
 using System.Threading;
 
 namespace 미세먼지뷰어_RF_Ver2
